@@ -27,6 +27,24 @@ public abstract class Scene
         return prefab;
     }
 
+    /// <summary>The "GameManager": music AudioSource, MusicManager and GameManager.</summary>
+    protected static GameObject Manager()
+    {
+        GameObject manager = Make("GameManager");
+        manager.AddComponent<AudioSource>();
+        manager.AddComponent<MusicManager>();
+        manager.AddComponent<GameManager>();
+        return manager;
+    }
+
+    protected static GameObject MainCamera()
+    {
+        GameObject cam = Make("Main Camera", "MainCamera");
+        cam.AddComponent<Camera>();
+        cam.AddComponent<AudioToggleHandler>();
+        return cam;
+    }
+
     protected static void Frames(int count, float frameTime = 0.02f)
     {
         for (int i = 0; i < count; i++) Host.Step(frameTime);
