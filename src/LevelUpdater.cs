@@ -41,6 +41,8 @@ public class LevelUpdater : MonoBehaviour {
         else
         {
             DisableButton();
+            // The level shown, once unlocked, is the one GoalRewardScript plays.
+            PlayerPrefs.SetInt("level_selected", levelIndex);
         }
     }
 
@@ -52,6 +54,7 @@ public class LevelUpdater : MonoBehaviour {
             // level 2.
             string something = "L" + lIndex;
             PlayerPrefs.SetInt(something, 1);
+            PlayerPrefs.SetInt("level_selected", lIndex);
             DisableButton();
             int leftover = PlayerPrefs.GetInt("totalrings") - PlayerPrefs.GetInt("cost2unlock");
             PlayerPrefs.SetInt("totalrings", leftover);

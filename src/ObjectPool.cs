@@ -85,9 +85,10 @@ public class ObjectPool : MonoBehaviour
                 }
                 else if (!onlyPooled)
                 {
-                    // Objects made here are not renamed, so PoolObject will not recognise them and
-                    // leaves them active.
-                    return Instantiate(objectPrefabs[i]) as GameObject;
+                    // Named after the prefab, as Start names its copies, so PoolObject takes it back.
+                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    newObj.name = objectPrefabs[i].name;
+                    return newObj;
                 }
                 break;
             }

@@ -91,9 +91,9 @@ public class RomeoScript : MonoBehaviour {
 	public void RomeoJump() {
 		//this function is called by a button
 		trigger = true;
-		pAnim.SetBool("jjump", true);
+		pAnim.SetBool("rjump", true);
 		foreach (Transform child in transform) {
-			child.GetComponent<Animator>().SetBool("jjump", true);
+			child.GetComponent<Animator>().SetBool("rjump", true);
 		}
 		float jumpsp = jumpPower * Time.deltaTime;
 		rb2d.transform.Translate (0, jumpsp, 0);

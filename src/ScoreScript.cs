@@ -35,7 +35,7 @@ public class ScoreScript : MonoBehaviour {
 	/// Public so the coin label can be refreshed after coins change.
 	/// </summary>
 	public void CoinUpdate() {
-		coins = PlayerPrefs.GetInt ("coins");
+		coins = PlayerPrefs.GetInt ("totalrings");
 		tCoins.text = coins.ToString();
 	}
 

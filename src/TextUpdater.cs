@@ -45,6 +45,8 @@ public class TextUpdater : MonoBehaviour {
 
 		// A child must carry ExampleCharacterSelector, or this throws.
 		gameObject.GetComponentInChildren<ExampleCharacterSelector>().SelectedName (newname);
+		// The shown hero's index, e.g. "romeo_selected", is what UnlockItem hands on to the game.
+		PlayerPrefs.SetInt (gameObject.GetComponentInChildren<ExampleCharacterSelector>().type + "_selected", index);
 
 		// A locked character shows its price, picture and unlock button, and its price is stored
 		// under "cost2unlock".

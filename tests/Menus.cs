@@ -126,3 +126,119 @@ public class Store : Scene
         Assert.Equal(1, Application.loadedLevel);
     }
 }
+
+public class Unlocking : Scene
+{
+    /// <summary>An Unlock button: picture, button and a child label.</summary>
+    static GameObject UnlockButton()
+    {
+        GameObject button = Make("Unlock");
+        button.AddComponent<Image>();
+        button.AddComponent<Button>();
+        Label("Caption").transform.parent = button.transform;
+        return button;
+    }
+
+    static GameObject Picture()
+    {
+        GameObject picture = Make("Picture");
+        picture.AddComponent<Image>();
+        return picture;
+    }
+
+    [Fact]
+    public void UnlockedHeroIsTheOneSpawnedNextGame()
+    {
+        PlayerPrefs.SetInt("totalrings", 500);
+        GameObject panel = Make("Romeos");
+        TextUpdater stats = panel.AddComponent<TextUpdater>();
+        stats.name = Label("Name");
+        stats.jump = Label("Jump");
+        stats.speed = Label("Speed");
+        stats.cost = Label("Cost");
+        stats.picture = Picture();
+        stats.unlockMe = UnlockButton();
+        GameObject child = Make("Selector");
+        child.transform.parent = panel.transform;
+        ExampleCharacterSelector selector = child.AddComponent<ExampleCharacterSelector>();
+        selector.type = "romeo";
+        selector.ringsleft = Label("Left");
+        selector.cost = stats.cost;
+        selector.picture = stats.picture;
+        selector.unlockMe = stats.unlockMe;
+        Text caption = stats.unlockMe.GetComponentInChildren<Text>();
+
+        stats.StatsUpdate("Mercutio", 2.5f, 1f, 1, false, 100);
+        Assert.Equal("Mercutio", stats.name.text);
+        Assert.Equal("Jump: II", stats.jump.text);
+        Assert.Equal("Speed: III", stats.speed.text);
+        Assert.Equal("100", stats.cost.text);
+        Assert.True(stats.picture.GetComponent<Image>().enabled);
+        Assert.Equal("Unlock", caption.text);
+
+        selector.UnlockItem();
+        Assert.Equal(1, PlayerPrefs.GetInt("Mercutio"));
+        Assert.Equal(400, PlayerPrefs.GetInt("totalrings"));
+        Assert.Equal("400", selector.ringsleft.text);
+        Assert.Equal("Mercutio", PlayerPrefs.GetString("romeo_name"));
+        Assert.False(stats.unlockMe.GetComponent<Button>().enabled);
+
+        stats.StatsUpdate("Hamlet", 4f, 2f, 2, false, 1000);
+        Assert.Equal("Jump: IIII", stats.jump.text);
+        Assert.Equal("Speed: IIII", stats.speed.text);
+        selector.UnlockItem();
+        Assert.Equal("Need More Rings!", caption.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("Hamlet"));
+        Assert.Equal(400, PlayerPrefs.GetInt("totalrings"));
+
+        Host.Reset();
+        InstantiateHeroesScript heroes = Make("Heroes").AddComponent<InstantiateHeroesScript>();
+        heroes.romeos = new[] { Prefab("Romeo"), Prefab("Mercutio") };
+        heroes.juliettas = new[] { Prefab("Juliet") };
+        Frames(1);
+        Assert.NotNull(GameObject.Find("Mercutio(Clone)"));
+        Assert.Null(GameObject.Find("Romeo(Clone)"));
+    }
+
+    [Fact]
+    public void UnlockedLevelIsTheOneTheNextGamePlays()
+    {
+        PlayerPrefs.SetInt("totalrings", 500);
+        LevelUpdater level = Make("Levels").AddComponent<LevelUpdater>();
+        level.name = Label("Name");
+        level.goal = Label("Goal");
+        level.reward = Label("Reward");
+        level.ringsleft = Label("Left");
+        level.cost = Label("Cost");
+        level.picture = Picture();
+        level.unlockMe = UnlockButton();
+        Text caption = level.unlockMe.GetComponentInChildren<Text>();
+
+        level.MyLevelUpdate("Balcony", 2, false, 50);
+        Assert.Equal("10", level.goal.text);
+        Assert.Equal("20", level.reward.text);
+        Assert.Equal("50", level.cost.text);
+        Assert.True(level.picture.GetComponent<Image>().enabled);
+        Assert.Equal("Unlock", caption.text);
+
+        level.UnlockItem();
+        Assert.Equal(1, PlayerPrefs.GetInt("L2"));
+        Assert.Equal(450, PlayerPrefs.GetInt("totalrings"));
+        Assert.Equal("450", level.ringsleft.text);
+        Assert.Equal(string.Empty, caption.text);
+        PlayerPrefs.SetInt("2hugs", 30);
+
+        level.MyLevelUpdate("Tomb", 3, false, 1000);
+        level.UnlockItem();
+        Assert.Equal("Need More Rings!", caption.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("L3"));
+        Assert.Equal(450, PlayerPrefs.GetInt("totalrings"));
+
+        GoalRewardScript goals = Goals();
+        Frames(1);
+        Assert.Equal("30", goals.nextGoal.text);
+
+        level.MyLevelUpdate("Square", 0, true, 0);
+        Assert.Equal(0, PlayerPrefs.GetInt("level_selected"));
+    }
+}

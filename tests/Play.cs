@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class Play : Scene
@@ -27,5 +28,96 @@ public class Play : Scene
         glaive.SendMessage("OnTriggerEnter2D", boundary);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void RomeoMovesJumpsWrapsAndHugs()
+    {
+        Text hugs = Label("Hugs", "Hugs");
+        Label("Rings", "Rings");
+        Goals();
+        PlayerPrefs.SetInt("0hugs", 1);
+        PlayerPrefs.SetInt("0reward", 5);
+        GameObject romeo = Hero(Make("Romeo", "Romeo"));
+        RomeoScript script = romeo.AddComponent<RomeoScript>();
+        script.heartsPrefab = Prefab("Hearts");
+        Frames(1);
+        Assert.Equal(0.016f, romeo.transform.position.x, 4);
+
+        script.RomeoJump();
+        Frames(2);
+        Assert.True(romeo.transform.position.y > 0.1f);
+        Assert.True(romeo.GetComponent<Animator>().GetBool("rjump"));
+        script.JumpStop();
+        Frames(1);
+        Assert.False(romeo.GetComponent<Animator>().GetBool("rjump"));
+
+        romeo.transform.position = new Vector2(1.8f, -1f);
+        Frames(1);
+        Assert.Equal(-1.8f, romeo.transform.position.x, 4);
+        Assert.Equal(1.25f, romeo.transform.position.y, 4);
+
+        GameObject juliet = Make("Juliet", "Juliet");
+        romeo.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = juliet });
+        Assert.NotNull(GameObject.Find("Hearts(Clone)"));
+        Assert.Equal("1", hugs.text);
+        Assert.Equal(1, PlayerPrefs.GetInt("score"));
+        Assert.Equal(5, PlayerPrefs.GetInt("totalrings"));
+        Assert.Equal(0.3f, Time.timeScale);
+        Frames(80);
+        Assert.Equal(0f, juliet.transform.position.x);
+        Frames(10);
+        Assert.Equal(-0.12f, juliet.transform.position.x, 4);
+
+        romeo.SendMessage("OnCollisionExit2D", new Collision2D { gameObject = juliet });
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void GoalPaysRewardAndDoubles()
+    {
+        PlayerPrefs.SetInt("level_selected", 3);
+        PlayerPrefs.SetInt("3hugs", 10);
+        PlayerPrefs.SetInt("3reward", 20);
+        PlayerPrefs.SetInt("totalrings", 100);
+        PlayerPrefs.SetInt("audio", 1);
+        GoalRewardScript goals = Goals();
+        Frames(1);
+        Assert.Equal("10", goals.nextGoal.text);
+        Assert.Equal("20", goals.nextReward.text);
+
+        goals.AwardAndUpdate(9);
+        Assert.Equal(100, PlayerPrefs.GetInt("totalrings"));
+        Assert.Equal(10, PlayerPrefs.GetInt("3hugs"));
+        Assert.False(goals.GetComponent<AudioSource>().isPlaying);
+
+        goals.AwardAndUpdate(10);
+        Assert.Equal(120, PlayerPrefs.GetInt("totalrings"));
+        Assert.Equal("120", goals.ringsOwned.text);
+        Assert.Equal(20, PlayerPrefs.GetInt("3hugs"));
+        Assert.Equal(40, PlayerPrefs.GetInt("3reward"));
+        Assert.Equal("20", goals.nextGoal.text);
+        Assert.Equal("40", goals.nextReward.text);
+        Assert.True(goals.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void ScorePanelShowsScoreHighScoreAndRings()
+    {
+        PlayerPrefs.SetInt("score", 7);
+        PlayerPrefs.SetInt("highscore", 12);
+        PlayerPrefs.SetInt("totalrings", 300);
+        ScoreScript panel = Make("Score").AddComponent<ScoreScript>();
+        panel.tScore = Label("Score");
+        panel.tHiscore = Label("High");
+        panel.tCoins = Label("Coins");
+        Frames(1);
+        Assert.Equal("0", panel.tScore.text);
+        Assert.Equal("12", panel.tHiscore.text);
+        Assert.Equal("300", panel.tCoins.text);
+
+        PlayerPrefs.SetInt("score", 3);
+        Frames(1);
+        Assert.Equal("3", panel.tScore.text);
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The stand-in's scene, clock and PlayerPrefs are static.
@@ -43,6 +44,36 @@ public abstract class Scene
         cam.AddComponent<Camera>();
         cam.AddComponent<AudioToggleHandler>();
         return cam;
+    }
+
+    protected static Text Label(string name, string tag = "Untagged")
+    {
+        return Make(name, tag).AddComponent<Text>();
+    }
+
+    /// <summary>The play scene's camera with its GoalRewardScript and sound.</summary>
+    protected static GoalRewardScript Goals()
+    {
+        GameObject cam = MainCamera();
+        cam.AddComponent<AudioSource>();
+        GoalRewardScript goals = cam.AddComponent<GoalRewardScript>();
+        goals.nextGoal = Label("Goal");
+        goals.nextReward = Label("Reward");
+        goals.ringsOwned = Label("Owned");
+        return goals;
+    }
+
+    /// <summary>A hero as the prefabs hold it: body, animator, a child with an animator, hit script.</summary>
+    protected static GameObject Hero(GameObject hero)
+    {
+        hero.AddComponent<Rigidbody2D>();
+        hero.AddComponent<Animator>();
+        hero.AddComponent<HitScript>();
+        hero.AddComponent<Collider2D>();
+        GameObject sprite = Make("Sprite");
+        sprite.AddComponent<Animator>();
+        sprite.transform.parent = hero.transform;
+        return hero;
     }
 
     protected static void Frames(int count, float frameTime = 0.02f)
