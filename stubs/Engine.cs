@@ -267,6 +267,9 @@ namespace UnityEngine
     {
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
 
+        /// <summary>Every object in the scene, active or not.</summary>
+        public static IReadOnlyList<GameObject> objects { get { return GameObject.scene; } }
+
         public static void Reset()
         {
             GameObject.scene.Clear();
