@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public override string ToString() { return string.Format("({0:F2}, {1:F2})", x, y); }
     }
 
     public struct Vector3
@@ -35,7 +34,7 @@ namespace UnityEngine
     {
         private static System.Random generator = new System.Random();
         public static void InitState(int seed) { generator = new System.Random(seed); }
-        public static int Range(int min, int max) { return min >= max ? min : generator.Next(min, max); }
+        public static int Range(int min, int max) { return generator.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
 
@@ -53,7 +52,7 @@ namespace UnityEngine
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
-    public enum KeyCode { None, Return, KeypadEnter }
+    public enum KeyCode { Return, KeypadEnter }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

@@ -53,6 +53,7 @@ public class Store : Scene
         ads.rewardQty = 50;
         PlayerPrefs.SetInt("totalrings", 10);
         Frames(1);
+        Assert.Equal("10", label.text);
 
         foreach (ShowResult nothing in new[] { ShowResult.Skipped, ShowResult.Failed })
         {
@@ -114,6 +115,71 @@ public class Store : Scene
         MainCamera().AddComponent<GameOverScript>();
         Frames(1);
         Assert.Equal(30, PlayerPrefs.GetInt("highscore"));
+    }
+
+    [Fact]
+    public void PurchaseResultIsShownAndPaid()
+    {
+        PurchasesScript store = Make("Store").AddComponent<PurchasesScript>();
+        store.tResult = Label("Result");
+        PlayerPrefs.SetInt("totalrings", 10);
+        Frames(1);
+        store.IAPFail();
+        Assert.Equal("Transaction Failed.", store.tResult.text);
+        Assert.Equal(10, PlayerPrefs.GetInt("totalrings"));
+
+        store.IAPSuccess(100);
+        Assert.Equal("Transaction Completed. Thanks!", store.tResult.text);
+        Assert.Contains("totalrings\ti\t110", System.IO.File.ReadAllText("PlayerPrefs.txt"));
+    }
+
+    [Fact]
+    public void EnterSwitchesTheScene()
+    {
+        Make("Switcher").AddComponent<DemoSceneSwitcher>().sceneToLoad = "Menu";
+        Frames(1);
+        Assert.Null(Application.loadedLevelName);
+        foreach (KeyCode key in new[] { KeyCode.Return, KeyCode.KeypadEnter })
+        {
+            Application.loadedLevelName = null;
+            Input.keys.Clear();
+            Input.keys.Add(key);
+            Frames(1);
+            Assert.Equal("Menu", Application.loadedLevelName);
+        }
+    }
+
+    [Fact]
+    public void SwipeMenuTapClicksOnlyTheCentredItem()
+    {
+        MainCamera();
+        GameObject menu = Make("Menu");
+        menu.AddComponent<SwipeMenu.Menu>();
+        SwipeMenu.MenuItem[] items = new SwipeMenu.MenuItem[2];
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject item = Make("Item" + i);
+            item.transform.parent = menu.transform;
+            item.transform.position = new Vector3(3f * i, 0f, 0f);
+            items[i] = item.AddComponent<SwipeMenu.MenuItem>();
+        }
+        GameObject play = Make("Play");
+        play.AddComponent<Collider>();
+        SwipeMenu.SubMenuItem sub = play.AddComponent<SwipeMenu.SubMenuItem>();
+        sub.OnClick = new Button.ButtonClickedEvent();
+        int clicks = 0;
+        sub.OnClick.AddListener(() => clicks++);
+
+        foreach (float x in new[] { 0f, 2f })
+        {
+            sub.OwnerMenu = items[0];
+            Input.touches.Add(new Touch { phase = TouchPhase.Ended, position = new Vector2(x, 0f) });
+            Frames(1);
+            sub.OwnerMenu = items[1];
+            Frames(1);
+            Input.touches.Clear();
+        }
+        Assert.Equal(1, clicks);
     }
 
     [Fact]
@@ -196,8 +262,9 @@ public class Unlocking : Scene
         heroes.romeos = new[] { Prefab("Romeo"), Prefab("Mercutio") };
         heroes.juliettas = new[] { Prefab("Juliet") };
         Frames(1);
-        Assert.NotNull(GameObject.Find("Mercutio(Clone)"));
         Assert.Null(GameObject.Find("Romeo(Clone)"));
+        Assert.Equal(-1.5f, GameObject.Find("Mercutio(Clone)").transform.position.x);
+        Assert.Equal(0.2f, GameObject.Find("Juliet(Clone)").transform.position.y);
     }
 
     [Fact]

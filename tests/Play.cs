@@ -8,26 +8,142 @@ public class Play : Scene
     public void GlaiveThatHitAHeroEndsTheGameAtTheBoundary()
     {
         Manager();
-        Make("SFX", "SFX").AddComponent<SFXArrayScript>();
-        GameObject romeo = Make("Romeo", "Romeo");
-        romeo.AddComponent<Animator>();
-        romeo.AddComponent<HitScript>();
-        Collider2D hero = romeo.AddComponent<Collider2D>();
-        Collider2D boundary = Make("Boundary", "Boundary").AddComponent<Collider2D>();
+        Effects();
+        GameObject romeo = Hero(Make("Romeo", "Romeo"));
         GameObject glaive = Prefab("Glaive");
         glaive.AddComponent<Rigidbody2D>();
         glaive.AddComponent<GlaiveScript>().bloodshot = Prefab("Blood");
         glaive = (GameObject)Object.Instantiate(glaive);
         Frames(1);
 
-        glaive.SendMessage("OnTriggerEnter2D", hero);
+        glaive.SendMessage("OnTriggerEnter2D", romeo.GetComponent<Collider2D>());
         Assert.Equal(0.2f, Time.timeScale);
         Assert.NotNull(GameObject.Find("Blood(Clone)"));
         Assert.True(romeo.GetComponent<Animator>().GetBool("hit"));
+        Assert.True(GameObject.Find("Sprite").GetComponent<Animator>().GetBool("hit"));
 
-        glaive.SendMessage("OnTriggerEnter2D", boundary);
+        glaive.SendMessage("OnTriggerEnter2D", Contact("Boundary"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void GlaiveLaunchesSpinsAndLeaves()
+    {
+        Manager();
+        SFXArrayScript effects = Effects();
+        GameObject glaive = Make("Glaive");
+        Rigidbody2D body = glaive.AddComponent<Rigidbody2D>();
+        glaive.AddComponent<GlaiveScript>();
+        Assert.Equal(2f, System.Math.Abs(glaive.transform.position.x));
+        Assert.True(body.velocity.x * glaive.transform.position.x < 0f);
+        Assert.InRange(System.Math.Abs(body.velocity.x), 1f, 3f);
+        Frames(1);
+        Assert.Equal(2f, glaive.transform.eulerAngles.z, 3);
+
+        glaive.SendMessage("OnTriggerEnter2D", Contact("Boundary"));
+        Assert.False(glaive.activeSelf);
+        Assert.Equal(0, Application.loadedLevel);
+
+        glaive.SetActive(true);
+        Collider2D bubble = Contact("Bubble");
+        glaive.SendMessage("OnTriggerEnter2D", bubble);
+        Assert.False(glaive.activeSelf);
+        Assert.False(bubble.gameObject);
+        Assert.Same(effects.clips[6], effects.GetComponent<AudioSource>().clip);
+    }
+
+    [Fact]
+    public void SwordFallsAndMeetsAlertBubbleAndBoundary()
+    {
+        SFXArrayScript effects = Effects();
+        GameObject sword = Make("Sword");
+        sword.AddComponent<SwordScriptScript>();
+        Frames(1);
+        Assert.InRange(sword.transform.position.y, -0.05f, -0.04f);
+
+        Collider2D alert = Contact("Alert");
+        sword.SendMessage("OnTriggerEnter2D", alert);
+        Assert.False(alert.gameObject.activeSelf);
+        Assert.True(sword.activeSelf);
+
+        Collider2D bubble = Contact("Bubble");
+        sword.SendMessage("OnTriggerEnter2D", bubble);
+        Assert.False(sword.activeSelf);
+        Assert.False(bubble.gameObject);
+        Assert.Same(effects.clips[6], effects.GetComponent<AudioSource>().clip);
+
+        sword.SetActive(true);
+        sword.SendMessage("OnTriggerEnter2D", Contact("Boundary"));
+        Assert.False(sword.activeSelf);
+    }
+
+    [Fact]
+    public void JulietDriftsJumpsWrapsAndClamps()
+    {
+        GameObject juliet = Hero(Make("Juliet", "Juliet"));
+        JulietScript script = juliet.AddComponent<JulietScript>();
+        Animator child = GameObject.Find("Sprite").GetComponent<Animator>();
+        juliet.transform.position = new Vector2(1f, 0f);
+        Frames(1);
+        Assert.Equal(0.984f, juliet.transform.position.x, 4);
+
+        script.JulietJump();
+        Frames(1);
+        Assert.True(juliet.transform.position.y > 0.05f);
+        Assert.True(child.GetBool("jjump"));
+        script.JumpStop();
+        Frames(1);
+        Assert.False(child.GetBool("jjump"));
+
+        juliet.transform.position = new Vector2(-1.8f, -1f);
+        Frames(1);
+        Assert.Equal(1.8f, juliet.transform.position.x, 4);
+        Assert.Equal(1.25f, juliet.transform.position.y, 4);
+        juliet.transform.position = new Vector2(2f, 0f);
+        Frames(1);
+        Assert.Equal(1.8f, juliet.transform.position.x, 4);
+    }
+
+    [Fact]
+    public void TouchButtonsJumpHeroesThatSpawnedAfterThem()
+    {
+        TouchButtonsScript buttons = Make("Buttons").AddComponent<TouchButtonsScript>();
+        Frames(1);
+        Label("Hugs", "Hugs");
+        Label("Rings", "Rings");
+        MainCamera();
+        GameObject romeo = Hero(Make("Romeo", "Romeo"));
+        romeo.AddComponent<RomeoScript>();
+        GameObject juliet = Hero(Make("Juliet", "Juliet"));
+        juliet.AddComponent<JulietScript>();
+        Frames(1);
+
+        buttons.RJump();
+        buttons.JJump();
+        Frames(1);
+        Assert.True(romeo.GetComponent<Animator>().GetBool("rjump"));
+        Assert.True(juliet.GetComponent<Animator>().GetBool("jjump"));
+        buttons.StopRJump();
+        buttons.StopJJump();
+        Frames(1);
+        Assert.False(romeo.GetComponent<Animator>().GetBool("rjump"));
+        Assert.False(juliet.GetComponent<Animator>().GetBool("jjump"));
+    }
+
+    [Fact]
+    public void MoverFollowsTheAxes()
+    {
+        GameObject mover = Make("Mover");
+        Animator animator = mover.AddComponent<Animator>();
+        mover.AddComponent<Mover>();
+        Input.axes["Horizontal"] = 1f;
+        Input.axes["Vertical"] = -0.5f;
+        Frames(1);
+        Assert.Equal(0.02f, mover.transform.position.x, 4);
+        Assert.Equal(-0.01f, mover.transform.position.y, 4);
+        Assert.Equal(1f, animator.GetFloat("Horizontal Speed"));
+        Assert.Equal(-0.5f, animator.GetFloat("Vertical Speed"));
     }
 
     [Fact]

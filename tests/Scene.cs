@@ -76,8 +76,25 @@ public abstract class Scene
         return hero;
     }
 
-    protected static void Frames(int count, float frameTime = 0.02f)
+    /// <summary>The "SFX" object with its seven clips.</summary>
+    protected static SFXArrayScript Effects()
     {
-        for (int i = 0; i < count; i++) Host.Step(frameTime);
+        GameObject sfx = Make("SFX", "SFX");
+        sfx.AddComponent<AudioSource>();
+        SFXArrayScript effects = sfx.AddComponent<SFXArrayScript>();
+        effects.clips = new AudioClip[7];
+        for (int i = 0; i < 7; i++) effects.clips[i] = new AudioClip();
+        return effects;
+    }
+
+    /// <summary>What a hazard meets: a collider on an object with that tag.</summary>
+    protected static Collider2D Contact(string tag)
+    {
+        return Make(tag, tag).AddComponent<Collider2D>();
+    }
+
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Host.Step();
     }
 }
