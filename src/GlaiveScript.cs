@@ -92,7 +92,9 @@ public class GlaiveScript : MonoBehaviour {
             sfx.GetComponent<SFXArrayScript>().PlaySFX(6);
             Destroy(other.gameObject);
 
-            gameObject.SetActive(false);
+            // After a hit the glaive must still reach a boundary to end the game.
+            if (!gameover)
+                gameObject.SetActive(false);
         }
      }
 }

@@ -22,6 +22,8 @@ public class Play : Scene
         Assert.True(romeo.GetComponent<Animator>().GetBool("hit"));
         Assert.True(GameObject.Find("Sprite").GetComponent<Animator>().GetBool("hit"));
 
+        glaive.SendMessage("OnTriggerEnter2D", Contact("Bubble"));
+        Assert.True(glaive.activeSelf);
         glaive.SendMessage("OnTriggerEnter2D", Contact("Boundary"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5, Application.loadedLevel);
