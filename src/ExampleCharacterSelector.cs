@@ -44,9 +44,9 @@ public class ExampleCharacterSelector : MonoBehaviour
 			cost.text = string.Empty;
 			picture.GetComponent<Image>().enabled = false;
 			// With 10 rings and a cost of 4, 6 remain and are saved.
-			int r = PlayerPrefs.GetInt("totalrings")-PlayerPrefs.GetInt("cost2unlock");
-			PlayerPrefs.SetInt("totalrings", r);
-			ringsleft.text = r.ToString();
+			int leftover = PlayerPrefs.GetInt("totalrings")-PlayerPrefs.GetInt("cost2unlock");
+			PlayerPrefs.SetInt("totalrings", leftover);
+			ringsleft.text = leftover.ToString();
 			PlayerPrefs.Save();
 			UnlockButton(false);
 		} else{

@@ -20,8 +20,8 @@ public class GlaiveScript : MonoBehaviour {
     void OnEnable()
     {
         // The int 1 becomes a float, so the impulse on each axis lies between 1 and the max force.
-        float xCoord = Random.Range(1, xMaxForce);
-        float yCoord = Random.Range(1, yMaxForce);
+        float xForce = Random.Range(1, xMaxForce);
+        float yForce = Random.Range(1, yMaxForce);
 
         float xStartPos = -2;
 
@@ -33,12 +33,12 @@ public class GlaiveScript : MonoBehaviour {
         // pushed right.
         if (randomDirection < 0)
         {
-            xCoord *= -1;
+            xForce *= -1;
             xStartPos *= -1;
         }
 
         transform.position = new Vector3(xStartPos, yStartPos, 0);
-        Vector2 forceToAdd = new Vector2(xCoord, yCoord);
+        Vector2 forceToAdd = new Vector2(xForce, yForce);
         rb2d.AddForce(forceToAdd, ForceMode2D.Impulse);
     }
 

@@ -13,18 +13,18 @@ public class LevelUpdater : MonoBehaviour {
         name.text = newname;
 	    lIndex = levelIndex;
         // Keys are built from the index, e.g. level 3 uses "3hugs" and "3reward".
-        string something = levelIndex + "hugs";
+        string hugsIndex = levelIndex + "hugs";
         string rewardIndex = levelIndex+ "reward";
         //if this is a new player, set hugs and rewards
-        if (!PlayerPrefs.HasKey(something))
+        if (!PlayerPrefs.HasKey(hugsIndex))
         {
             // Defaults are written only when the hugs key is missing; an existing hugs key with no
             // reward key reads reward as 0.
-            PlayerPrefs.SetInt(something, 10);
+            PlayerPrefs.SetInt(hugsIndex, 10);
             PlayerPrefs.SetInt(rewardIndex, 20);
         }
 
-        goal.text = PlayerPrefs.GetInt(something).ToString();
+        goal.text = PlayerPrefs.GetInt(hugsIndex).ToString();
         reward.text = PlayerPrefs.GetInt(rewardIndex).ToString();
 
         if (!unlocked) //if it is still locked
@@ -52,8 +52,8 @@ public class LevelUpdater : MonoBehaviour {
         {
             // Unlock flags share the "L" + index keys preset by PlayerPrefsScript, e.g. "L2" for
             // level 2.
-            string something = "L" + lIndex;
-            PlayerPrefs.SetInt(something, 1);
+            string levelKey = "L" + lIndex;
+            PlayerPrefs.SetInt(levelKey, 1);
             PlayerPrefs.SetInt("level_selected", lIndex);
             DisableButton();
             int leftover = PlayerPrefs.GetInt("totalrings") - PlayerPrefs.GetInt("cost2unlock");

@@ -23,7 +23,7 @@ public class MusicOptions : MonoBehaviour {
         //get the volume
         volumeSlider.value = manager.GetComponent<AudioSource>().volume;
         //volume slider change handler
-        volumeSlider.onValueChanged.AddListener((value1) =>
+        volumeSlider.onValueChanged.AddListener((value) =>
         {
             VolumeChange();
         });
@@ -35,7 +35,7 @@ public class MusicOptions : MonoBehaviour {
         volumeSlider.enabled = musicOn;
         // Listeners are added after the initial isOn values are set so loading the saved state
         // does not fire the toggle handlers.
-        checkbox.onValueChanged.AddListener((value1) =>
+        checkbox.onValueChanged.AddListener((value) =>
         {
             AudioToggle();
         });
@@ -52,12 +52,12 @@ public class MusicOptions : MonoBehaviour {
             joystick.isOn = false;
             accel.isOn = true;
         }
-        joystick.onValueChanged.AddListener((value2) =>
+        joystick.onValueChanged.AddListener((value) =>
         {
             JoystickToggle();
         });
 
-        accel.onValueChanged.AddListener((value3) =>
+        accel.onValueChanged.AddListener((value) =>
         {
             AccelToggle();
         });

@@ -31,14 +31,14 @@ public class ObjectPoolerScript : MonoBehaviour {
     //using a range 0 to 2000. Each object's probability is based on the current threshold values
     public int range = 2000;
 
-    private int s;
+    private int maxScore;
     private int score;
     //(for spawns) random positions for the hazards
-    private float b = 0.7f;
+    private float ybound = 0.7f;
 
     // Use this for initialization
     void Start () {
-        s = 0;
+        maxScore = 0;
 	}
 	
 	// Update is called once per frame
@@ -47,63 +47,63 @@ public class ObjectPoolerScript : MonoBehaviour {
 
         // A value in [0, range) picks at most one spawn per frame by falling into the band between
         // consecutive thresholds.
-        float something = Random.Range(0, range);
+        float roll = Random.Range(0, range);
 
         score = PlayerPrefs.GetInt("score");
         // Only a rising score shifts thresholds; a score reset to 0 never lowers them again.
-        if (score > s)
+        if (score > maxScore)
         {
-            s = score;
+            maxScore = score;
             // Each shift adds score / pfactor to every threshold, e.g. score 10 with pfactor 5
             // adds 2, so t1 becomes 3 and t6 becomes 8.
-            float d = s / pfactor;
+            float shift = maxScore / pfactor;
             // All bands move together, so t1's band widens cumulatively while the others keep
             // their 1-unit width; once t1 reaches range, only hazard1 can spawn.
-            t1 = t1 + d;
-            t2 = t2 + d;
-            t3 = t3 + d;
-            t4 = t4 + d;
-            t5 = t5 + d;
-            t6 = t6 + d;
+            t1 = t1 + shift;
+            t2 = t2 + shift;
+            t3 = t3 + shift;
+            t4 = t4 + shift;
+            t5 = t5 + shift;
+            t6 = t6 + shift;
         }
 
-        if (something < t1)
+        if (roll < t1)
         {
             float xrel = 2.5f;
-            float yrel = Random.Range(-b, b);
+            float yrel = Random.Range(-ybound, ybound);
 
             hazard1.TryGetNextObject(new Vector3(-xrel,yrel,0),   Quaternion.identity);
             // The warning is placed one unit inward from the hazard on the same row.
             alert.TryGetNextObject(new Vector3(-xrel+1, yrel, 0), Quaternion.identity);
         }
-        else if (something < t2)
+        else if (roll < t2)
         {
             float xrel = 2.5f;
-            float yrel = Random.Range(-b, b);
+            float yrel = Random.Range(-ybound, ybound);
 
             hazard2.TryGetNextObject(new Vector3(xrel, yrel, 0), Quaternion.identity);
             alert.TryGetNextObject(new Vector3(xrel-1, yrel, 0), Quaternion.identity);
         }
-        else if (something < t3)
+        else if (roll < t3)
         {
             float xrel = -2f;
             float yrel = Random.Range(-0.4f, 0.4f);
             
             hazard3.TryGetNextObject(new Vector3(xrel, yrel, 0), Quaternion.identity);
         }
-        else if (something < t4)
+        else if (roll < t4)
         {
             float xrel = Random.Range(-1.5f, 1.5f);
             float yrel = Random.Range(-0.4f, 0.4f);
             ring.TryGetNextObject(new Vector3(xrel, yrel, 0), Quaternion.identity);
         }
-        else if (something < t5)
+        else if (roll < t5)
         {
             float xrel = Random.Range(-1.5f, 1.5f);
             float yrel = Random.Range(-0.4f, 0.4f);
             shield.TryGetNextObject(new Vector3(xrel, yrel, 0), Quaternion.identity);
         }
-        else if (something < t6)
+        else if (roll < t6)
         {
             float xrel = Random.Range(-1f, 1f);
             float yrel = 1.3f;

@@ -11,8 +11,8 @@ public class TrailLayerScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		TrailRenderer k = GetComponent<TrailRenderer>();
-		k.sortingLayerName = sortLayerName;
-		k.sortingOrder = sortLayerOrder;
+		TrailRenderer trail = GetComponent<TrailRenderer>();
+		trail.sortingLayerName = sortLayerName;
+		trail.sortingOrder = sortLayerOrder;
 	}
 }

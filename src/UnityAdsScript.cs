@@ -51,8 +51,8 @@ public class UnityAdsScript : MonoBehaviour {
 				Debug.Log ("Video completed. User rewarded ");
 				if (rewardMode) {
 					// A missing key reads as 0, so the first reward of 50 gives 0 + 50 = 50.
-					int olRings = PlayerPrefs.GetInt ("totalrings");
-					int newRings = olRings + rewardQty;
+					int oldRings = PlayerPrefs.GetInt ("totalrings");
+					int newRings = oldRings + rewardQty;
 					PlayerPrefs.SetInt ("totalrings", newRings);
 					Camera.main.GetComponent<UpdateFields> ().UpdateTextRings ();
 					Camera.main.GetComponent<AudioToggleHandler> ().AudioOn ();
