@@ -10,7 +10,7 @@ public class DemoSceneSwitcher : MonoBehaviour
 	void Update()
 	{
 		// Either the keypad Enter or the main Return key loads sceneToLoad.
-		if ((Input.GetKey (KeyCode.KeypadEnter) || (Input.GetKey ("return"))) == true) {
+		if (Input.GetKey (KeyCode.KeypadEnter) || Input.GetKey ("return")) {
 			Application.LoadLevel (sceneToLoad);
 		}
 	}

@@ -32,8 +32,8 @@ public class GoalRewardScript : MonoBehaviour {
 
         PlayerPrefs.SetInt("nextreward", goal);      
 
-        nextGoal.GetComponent<Text>().text = goal.ToString();
-        nextReward.GetComponent<Text>().text = reward.ToString();
+        nextGoal.text = goal.ToString();
+        nextReward.text = reward.ToString();
 
         audio = GetComponent<AudioSource>();
 
@@ -48,21 +48,21 @@ public class GoalRewardScript : MonoBehaviour {
 
             // Goal and reward both double each time they are reached, e.g. goal 10 with reward 5
             // pays 5 rings and becomes goal 20 with reward 10.
-            goal = (goal * 2);
+            goal = goal * 2;
 
             PlayerPrefs.SetInt(goal_txt, goal);
 
-            nextGoal.GetComponent<Text>().text = goal.ToString();
+            nextGoal.text = goal.ToString();
 
-            PlayerPrefs.SetInt("nextreward", (goal));
+            PlayerPrefs.SetInt("nextreward", goal);
 
             AddRings(reward);
 
-            reward = (reward * 2);
+            reward = reward * 2;
 
             PlayerPrefs.SetInt(reward_txt, reward);
 
-            nextReward.GetComponent<Text>().text = reward.ToString();
+            nextReward.text = reward.ToString();
 
             if(PlayerPrefs.GetInt("audio") == 1)
                 audio.Play();
@@ -74,10 +74,10 @@ public class GoalRewardScript : MonoBehaviour {
     {
 
         // Reads the stored total each time so other writers of "totalrings" are not overwritten.
-        rings = (PlayerPrefs.GetInt("totalrings") + reward);
+        rings = PlayerPrefs.GetInt("totalrings") + reward;
 
         PlayerPrefs.SetInt("totalrings", rings);
 
-        ringsOwned.GetComponent<Text>().text = rings.ToString();
+        ringsOwned.text = rings.ToString();
     }
 }

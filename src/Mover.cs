@@ -16,10 +16,10 @@ public class Mover : MonoBehaviour {
 
 		// Axis values run from -1 to 1, so full input moves one unit per second.
 		if (v != 0) {
-			transform.Translate(0, (1f * v) * Time.deltaTime, 0);
+			transform.Translate(0, v * Time.deltaTime, 0);
 		}
 		if (h != 0) {
-			transform.Translate((1f * h) * Time.deltaTime, 0, 0);
+			transform.Translate(h * Time.deltaTime, 0, 0);
 		}
 
 		animator.SetFloat("Vertical Speed", v);

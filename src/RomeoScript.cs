@@ -107,7 +107,7 @@ public class RomeoScript : MonoBehaviour {
 
 	IEnumerator OnCollisionEnter2D(Collision2D coll) {
 		if (coll.gameObject.tag == "Juliet") {
-			hearts = Instantiate (heartsPrefab, this.gameObject.transform.position, Quaternion.identity);
+			hearts = Instantiate (heartsPrefab, transform.position, Quaternion.identity);
 			hugssofar++;
 			hugs.text = hugssofar.ToString();
 

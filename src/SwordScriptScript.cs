@@ -11,7 +11,7 @@ public class SwordScriptScript : MonoBehaviour {
 	
 		sfx = GameObject.FindGameObjectWithTag("SFX");
 		// Each sword gets its own fall speed, between 2 and 2.5 units per second.
-		speed = (Random.Range(2f, 2.5f));
+		speed = Random.Range(2f, 2.5f);
 
 
 	}
