@@ -16,9 +16,9 @@ public class PurchasesScript : MonoBehaviour {
 	/// </summary>
 	public void IAPSuccess(int rings)
     {
-        int total = PlayerPrefs.GetInt("totalrings");
-        total = total + rings;
-        PlayerPrefs.SetInt("totalrings", total);
+        int to = PlayerPrefs.GetInt("totalrings");
+        to = to + rings;
+        PlayerPrefs.SetInt("totalrings", to);
         PlayerPrefs.Save();
         tResult.text = "Transaction Completed. Thanks!";
     }
